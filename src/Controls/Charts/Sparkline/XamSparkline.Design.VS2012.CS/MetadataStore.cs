@@ -5,7 +5,6 @@ using Microsoft.Windows.Design.Metadata;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using Microsoft.Windows.Design;
-using Microsoft.Windows.Design.Interaction;
 using System.Reflection;
 using System.Diagnostics;
 
