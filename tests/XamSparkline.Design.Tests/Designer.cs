@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using Infragistics.Controls.Charts;
 using Microsoft.Windows.Design.Metadata;
 
 namespace XamSparkline.Design.Tests
