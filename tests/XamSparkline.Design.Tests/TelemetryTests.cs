@@ -64,6 +64,7 @@ namespace XamSparkline.Design.Tests
                 Assert.Equal(9, table.AttributedTypes.Count());
                 Assert.Equal(48, typeof(Infragistics.Controls.Charts.XamSparkline).GetProperties().Count(p => table.GetCustomAttributes(p.DeclaringType, p.Name).Any()));
                 Assert.Equal("XamSparkline Properties", Category(table));
+                // Lets the refused requests fail on their threads: an exception escaping there ends the test run.
                 Thread.Sleep(500);
             });
         }
