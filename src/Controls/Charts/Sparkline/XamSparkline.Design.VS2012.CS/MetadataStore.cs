@@ -17,9 +17,9 @@ namespace Infragistics.Controls.Charts.XamSparklineDesign
     {
         #region Member Variables
 
-        private static byte _toolBoxBrowsableBehaviur_AddedByDefault = 0;
+        private static byte _toolBoxBrowsableBehavior_AddedByDefault = 0;
         private static byte _toolBoxBrowsableBehavior_CanBeAdded = 1;
-        private static byte _toolBoxBrowsableBehaviur_Disabled = 2;
+        private static byte _toolBoxBrowsableBehavior_Disabled = 2;
 
         // This type does not exist prior to VS2012. More information: http://msdn.microsoft.com/en-us/library/microsoft.windows.design.toolboxbrowsablebehavior(v=vs.110)
         internal static Type ToolboxBrowsableBehaviorType = typeof(ToolboxBrowsableAttribute).Assembly.GetExportedTypes().FirstOrDefault(type => type.Name == "ToolboxBrowsableBehavior");
@@ -381,11 +381,11 @@ namespace Infragistics.Controls.Charts.XamSparklineDesign
                 }
                 else if (hideFromToolbox)
                 {
-                    toolboxBrowsableValue = Enum.ToObject(ToolboxBrowsableBehaviorType, _toolBoxBrowsableBehaviur_Disabled);
+                    toolboxBrowsableValue = Enum.ToObject(ToolboxBrowsableBehaviorType, _toolBoxBrowsableBehavior_Disabled);
                 }
                 else
                 {
-                    toolboxBrowsableValue = Enum.ToObject(ToolboxBrowsableBehaviorType, _toolBoxBrowsableBehaviur_AddedByDefault);
+                    toolboxBrowsableValue = Enum.ToObject(ToolboxBrowsableBehaviorType, _toolBoxBrowsableBehavior_AddedByDefault);
                 }
 
                 if (toolboxBrowsableValue != null)
