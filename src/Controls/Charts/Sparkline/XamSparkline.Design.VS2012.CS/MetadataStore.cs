@@ -40,8 +40,8 @@ namespace Infragistics.Controls.Charts.XamSparklineDesign
         {
             get
             {
-                Boolean isVS = (Process.GetCurrentProcess().MainModule.ModuleName.Equals("devenv.exe")) ? true : false;
-                Boolean supportsToolboxBrowsableBehavior = (ToolboxBrowsableBehaviorType != null) ? true : false;
+                Boolean isVS = Process.GetCurrentProcess().MainModule.ModuleName.Equals("devenv.exe");
+                Boolean supportsToolboxBrowsableBehavior = ToolboxBrowsableBehaviorType != null;
 
                 AttributeTableBuilder attrBuilder = new AttributeTableBuilder();
                 Type baseType = typeof(XamSparkline);
